@@ -149,11 +149,11 @@ namespace UnityEngine {
 	// Loads from the Resources folder beside the program; the file's ending gives the type, its path the name.
 	public static class Resources {
 		static readonly string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
-		static readonly string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*", SearchOption.AllDirectories) : new string[0];
+		static readonly Dictionary<string, string> files = (Directory.Exists(folder) ? Directory.GetFiles(folder, "*", SearchOption.AllDirectories) : new string[0])
+			.ToDictionary(f => Path.ChangeExtension(Path.GetRelativePath(folder, f), null));
 
 		public static Object Load (string path) {
-			string file = files.FirstOrDefault(f => Path.ChangeExtension(Path.GetRelativePath(folder, f), null) == path);
-			if (file == null) return null;
+			if (!files.TryGetValue(path, out string file)) return null;
 			Object asset = Path.GetExtension(file) switch { ".png" => new Texture2D(), ".wav" => new AudioClip(), ".ttf" => new Font(), ".guiskin" => new GUISkin(), _ => new Object() };
 			asset.name = path;
 			return asset;
