@@ -69,9 +69,9 @@ public class ServiceTests {
 		Game.Start();
 		Game.Play("wait 2");
 		Assert.Contains("LogScreen " + SystemInfo.deviceModel + " - " + SystemInfo.operatingSystem + " - English", Game.Output);
-		Game.Play("wait 238");
+		Game.Play("wait 237");
 		Assert.DoesNotContain("Sono nell'app da", Game.Output);
-		Game.Play("wait 0.1");
+		Game.Play("wait 1.1");
 		Assert.Contains("Sono nell'app da", Game.Output);
 	}
 

@@ -23,7 +23,7 @@ namespace UnityEngine {
 		static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
 		static readonly Stopwatch clock = Stopwatch.StartNew();
 		static double paced;
-		static float fixedTime;
+		static double fixedTime;
 		static AsyncOperation loading;
 		public static bool isPlaying = true;
 		public static int targetFrameRate;
@@ -49,13 +49,13 @@ namespace UnityEngine {
 			double now = clock.Elapsed.TotalSeconds;
 			paced = Math.Max(paced + Time.deltaTime, now);
 			Thread.Sleep(TimeSpan.FromSeconds(paced - now));
-			Time.time += Time.deltaTime;
+			Time.now += 1 / 60.0;
 			foreach (MonoBehaviour script in Running()) {
 				if (script.started) continue;
 				script.started = true;
 				if (script.Send("Start") is IEnumerator routine) script.Run(routine, "Start");
 			}
-			for (; fixedTime + 0.02f <= Time.time; fixedTime += 0.02f) Send("FixedUpdate");
+			for (; fixedTime + 0.02 <= Time.now; fixedTime += 0.02) Send("FixedUpdate");
 			Send("Update");
 			MonoBehaviour.RunInvokes();
 			MonoBehaviour.RunCoroutines();
@@ -86,7 +86,9 @@ namespace UnityEngine {
 
 	public static class Time {
 		public const float deltaTime = 1 / 60f;
-		public static float time { get; internal set; }
+		// Kept as a double, so that many frames of 1/60 s add up without drift.
+		internal static double now;
+		public static float time { get { return (float)now; } }
 	}
 
 	public static class Screen {
