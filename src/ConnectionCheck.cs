@@ -13,8 +13,10 @@ public class ConnectionCheck : MonoBehaviour
         }
         else
         {
-            // On resume the schedule is rebuilt, so checks don't double up and one runs at once.
+            // On resume the schedule and a pending timeout are dropped, so checks don't double up and one
+            // runs at once.
             CancelInvoke("StartCycle");
+            CancelInvoke("ConnectionTimeout");
             StopCoroutine("CheckConnection");
             StartCycle();
             // The next check is at 28 s, then every 30 s.

@@ -341,7 +341,9 @@ public class GUI_ModeB : MonoBehaviour {
 		if(modality==1){
 			//Sfondo bandiere ed Evento click freccia
 			if (GUI.Button (new Rect (Screen.width/40, (Screen.height-Screen.width/5f)/2f-Screen.width/40, Screen.width/10, Screen.width/10), "", left_arrow)){
-			CloseEveryPopup();
+			if(flagsActive!=1){
+				CloseEveryPopup();
+			}
 				if (flagsActive==0){
 					flagsActive=1;
 				}else if(flagsActive==1){
@@ -485,7 +487,9 @@ public class GUI_ModeB : MonoBehaviour {
           
 				//Tasto Volume
 				if (GUI.Button (new Rect (0, Screen.height-Screen.width/dividerWidth-adMobHeight, Screen.width/4, Screen.width/dividerWidth), "", vol)){
-                    CloseEveryPopup();
+					if(volumeActive!=1){
+						CloseEveryPopup();
+					}
 					if (volumeActive==0){
 						volumeActive=1;
 					}else if(volumeActive==1){

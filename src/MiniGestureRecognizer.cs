@@ -51,7 +51,7 @@ public class MiniGestureRecognizer : MonoBehaviour {
 
 						// Horizontal swipe
 						// "rect.Contains(hit)" checks whether position of first touch belongs to given area, if not, recognition is not executed
-						if(rect.Contains(Input.GetTouch(0).position)){
+						if(rect.Contains(StartPos)){
 							// In modality 1 a right swipe opens flags. A left swipe closes open
 							// flags, or otherwise sets modality 2. Opening and switching are
 							// blocked while a popup is active.

@@ -17,7 +17,7 @@ public class SwipeInput : MonoBehaviour {
 	private float swipeSpeed = 0.05f;
 	
 	// Update is called once per frame
-	void FixedUpdate () {
+	void Update () {
 		
 		if (Input.touchCount > 0){
 			
@@ -26,6 +26,7 @@ public class SwipeInput : MonoBehaviour {
 				
 				Vector2 delta = Input.GetTouch(0).deltaPosition;
 				inputX = inputX + delta.x*swipeSpeed;
+				inputX = Mathf.Clamp(inputX, -1.4f*3.5f, 1.4f*3.5f);
 				inputY = inputY + delta.y*swipeSpeed;
 				
 				Debug.Log("X, Y: " + delta.x + ", " + delta.y);
@@ -34,8 +35,8 @@ public class SwipeInput : MonoBehaviour {
 				// already past the limit.
 				sliderInput = inputX/3.5f;  // The x coordinate of the slider needs to be in -1.4 to 1.4
 				
-				// Only the output is clamped, not inputX. After swiping past an edge, the same
-				// distance must be swiped back before the slider moves.
+				// inputX is clamped at the same edges, so swiping back from past an edge moves the
+				// slider at once.
 				sliderInput = Mathf.Clamp(sliderInput, -1.4f, 1.4f);
 				
 				gameObject.transform.localPosition = new Vector3(sliderInput, 0.04f, -0.2f);

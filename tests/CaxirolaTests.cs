@@ -130,6 +130,9 @@ public class CaxirolaTests {
 	[Fact]
 	public void Swipes_slide_the_slider_along_x_within_its_limits () {
 		Game.Start();
+		// Each frame's move counts once: 40 px × 0.05 / 3.5.
+		Game.Play("swipe 500 1500 520 1500", "swipe 500 1500 520 1500");
+		Assert.Equal(0.5714f, GameObject.Find("Slider").transform.localPosition.x, 3);
 		Game.Play("swipe 900 1500 100 1500");
 		Assert.Equal(-1.4f, GameObject.Find("Slider").transform.localPosition.x, 4);
 	}

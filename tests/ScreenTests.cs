@@ -6,13 +6,17 @@ using Xunit;
 public class ScreenTests {
 
 	[Fact]
-	public void Arrows_switch_between_beach_and_stadium () {
+	public void Arrows_switch_between_beach_and_stadium_where_the_left_one_opens_and_closes_the_flags () {
 		Game.Start();
 		Game.Tap(Game.Drawn("GUI/freccia_sx"));
 		Assert.Equal(1, Game.Screen.modality);
 		Assert.NotNull(GameObject.Find("ModeA"));
 		Assert.Null(GameObject.Find("ModeB"));
 		Assert.Contains("LogScreen Modalità stadio", Game.Output);
+		Game.Tap(Game.Drawn("GUI/freccia_sx"));
+		Assert.Equal(1, Game.Screen.flagsActive);
+		Game.Tap(Game.Drawn("GUI/freccia_sx"));
+		Assert.Equal(0, Game.Screen.flagsActive);
 		Game.Tap(Game.Drawn("GUI/freccia_dx"));
 		Assert.Equal(2, Game.Screen.modality);
 		Assert.NotNull(GameObject.Find("ModeB"));
