@@ -31,8 +31,8 @@ public class SwipeInput : MonoBehaviour {
 				
 				Debug.Log("X, Y: " + delta.x + ", " + delta.y);
 				Debug.Log(sliderInput);
-				// Example: 100 pixels to the right adds 5 to inputX, which moves the slider 1.43,
-				// already past the limit.
+				// Example: 100 pixels to the right adds 5 to inputX, which is held at 4.9, the slider's
+				// limit of 1.4.
 				sliderInput = inputX/3.5f;  // The x coordinate of the slider needs to be in -1.4 to 1.4
 				
 				// inputX is clamped at the same edges, so swiping back from past an edge moves the
