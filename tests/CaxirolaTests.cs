@@ -1,4 +1,4 @@
-// Shaking, tapping and the scenery (issue 4), through the Mode_A scene.
+// Shaking, tapping and the scenery, through the Mode_A scene.
 using UnityEngine;
 using Xunit;
 

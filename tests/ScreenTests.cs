@@ -1,4 +1,4 @@
-// The screens (issue 5): modes, flags, volume, info, band, songs and the date check, through the Mode_A scene.
+// The screens: modes, flags, volume, info, band, songs and the date check, through the Mode_A scene.
 using System.Linq;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Loading, the connection check, analytics, ads, quit, pause and the two helpers (issue 6).
+// Loading, the connection check, analytics, ads, quit, pause and the two helpers.
 using System;
 using System.IO;
 using UnityEngine;
