@@ -539,8 +539,8 @@ public class GUI_ModeB : MonoBehaviour {
 				if(GUI.Button(new Rect(column[i]-slideWidth,row[i],Screen.width/4,flagHeight), "",flags[i])){
 					// Picking a flag retextures both objects and persists the choice by 1-based
 					// flag number.
-					GameObject.Find("Corpo").renderer.material.mainTexture=(Texture)(Texture2D)Resources.Load("FlagsTexture/"+(i+1));
-					GameObject.Find("Manico").renderer.material.mainTexture=(Texture)(Texture2D)Resources.Load("FlagsTexture/"+(i+1));
+					GameObject.Find("Corpo").renderer.material.mainTexture=(Texture2D)Resources.Load("FlagsTexture/"+(i+1));
+					GameObject.Find("Manico").renderer.material.mainTexture=(Texture2D)Resources.Load("FlagsTexture/"+(i+1));
 					PlayerPrefs.SetInt("CurrentFlag", i+1);
 					flagsActive=0;
 				}

@@ -72,8 +72,7 @@ public class GyroCam : MonoBehaviour {
     public void Update() {
         if(gyroBool){
             if(gameObject.camera.enabled){
-                Quaternion temp = new Quaternion(gyro.attitude.x, gyro.attitude.y, gyro.attitude.z, gyro.attitude.w);
-                transform.localRotation = temp * rotFix;
+                transform.localRotation = gyro.attitude * rotFix;
             }
         }
     }

@@ -13,8 +13,7 @@ public class LowPassFilter : MonoBehaviour
         if(init) intermediateValueBuf = targetValue;
         // Example: target 10, buffer 0, factor 0.2 gives 2, and the buffer keeps 2 for the next
         // call.
-        float tempBuf= (targetValue * factor) + (intermediateValueBuf * (1.0f - factor));
-        intermediateValueBuf = tempBuf;
-        return tempBuf;
+        intermediateValueBuf = (targetValue * factor) + (intermediateValueBuf * (1.0f - factor));
+        return intermediateValueBuf;
     }
 }
