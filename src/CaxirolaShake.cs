@@ -10,9 +10,9 @@ public class CaxirolaShake : MonoBehaviour
     {
 		// Flag 1 is used when none is stored; the texture loads from Resources under FlagsTexture.
 		int flag = PlayerPrefs.GetInt ("CurrentFlag", 1);
-		Texture2D CubanBlueCrush = (Texture2D)Resources.Load("FlagsTexture/" + (flag));
-		GameObject.Find ("Corpo").renderer.material.mainTexture = (Texture)CubanBlueCrush;
-		GameObject.Find ("Manico").renderer.material.mainTexture = (Texture)CubanBlueCrush;
+		Texture2D flagTexture = (Texture2D)Resources.Load("FlagsTexture/" + flag);
+		GameObject.Find ("Corpo").renderer.material.mainTexture = flagTexture;
+		GameObject.Find ("Manico").renderer.material.mainTexture = flagTexture;
         CaxirolaInitialPos = gameObject.transform.position;
         Choirs = GameObject.Find("_Choirs");
     }
